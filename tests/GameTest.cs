@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The game keeps static singletons, time and prefs: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from an empty world.</summary>
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        Host.Clear();
+    }
+
+    protected static void Run(float seconds, int frames = 1)
+    {
+        for (int i = 0; i < frames; i++) Host.Frame(seconds);
+    }
+
+    /// <summary>What an action writes to the console, errors included.</summary>
+    protected static string Console(Action act)
+    {
+        TextWriter output = System.Console.Out, error = System.Console.Error;
+        StringWriter text = new StringWriter();
+        System.Console.SetOut(text);
+        System.Console.SetError(text);
+        try { act(); }
+        finally
+        {
+            System.Console.SetOut(output);
+            System.Console.SetError(error);
+        }
+        return text.ToString();
+    }
+
+    protected static AudioSource[] Sources(SoundManager sound)
+    {
+        return sound.GetComponents<AudioSource>();
+    }
+}
