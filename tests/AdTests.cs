@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Heyzap;
 using MadLevelManager;
 using UnityEngine;
@@ -43,7 +42,7 @@ public class AdTests : GameTest
         GameObject banner = Scene.Make("Banner");
         banner.AddComponent<Banner>();
         Assert.Equal(HZBannerShowOptions.POSITION_BOTTOM, HZBannerAd.shownPosition);
-        Assert.True((bool)typeof(AdManager).GetField("isBannerShowing", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AdManager.Instance));
+        Assert.True(Field<bool>(AdManager.Instance, "isBannerShowing"));
 
         banner.SetActive(false);
         Assert.Null(HZBannerAd.shownPosition);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +34,12 @@ public abstract class GameTest
             System.Console.SetError(error);
         }
         return text.ToString();
+    }
+
+    /// <summary>A private field of a script, as the engine's inspector shows it.</summary>
+    protected static T Field<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
     }
 
     protected static AudioSource[] Sources(SoundManager sound)
