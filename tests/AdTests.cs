@@ -6,19 +6,6 @@ using Xunit;
 
 public class AdTests : GameTest
 {
-    /// <summary>The gameplay's UI, ads and car, started.</summary>
-    static UIManager Gameplay()
-    {
-        UIManager ui = Scene.UI();
-        Scene.Ads();
-        Scene.Sound();
-        Scene.Player();
-        Run(0.1f);
-        Scene.VehicleSpawner(true);
-        Run(0.1f);
-        return ui;
-    }
-
     [Fact]
     public void AdsStartAndFetchOnlyTheTypesWithNothingReady()
     {
@@ -69,7 +56,8 @@ public class AdTests : GameTest
     [Fact]
     public void ChanceVideoWatchedGivesAChanceAbandonedEndsTheGameNotReadyDoesNothing()
     {
-        UIManager ui = Gameplay();
+        Play("Level1");
+        UIManager ui = UIManager.Instance;
         ui.uiPanels.rewardVideo.SetActive(true);
         AdManager.Instance.ShowRewardVideo("chance");
         Assert.False(ui.uiPanels.rewardVideo.activeSelf);
@@ -91,9 +79,7 @@ public class AdTests : GameTest
     [Fact]
     public void SkipVideoWatchedCompletesTheLevelAndLoadsTheNextAbandonedChangesNothing()
     {
-        MadLevel.LoadLevelByName("Level1");
-        Scene.Ads();
-        Run(0.1f);
+        Play("Level1");
         HZIncentivizedAd.viewerCompletes = false;
         AdManager.Instance.ShowRewardVideo("skip");
         Assert.Equal("Level1", MadLevel.currentLevelName);

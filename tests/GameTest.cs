@@ -15,6 +15,16 @@ public abstract class GameTest
         Host.Clear();
     }
 
+    /// <summary>A level of the game, its gameplay scene filled, the chosen car spawned and everything started.</summary>
+    protected static void Play(string level)
+    {
+        Scene.Player();
+        Run(0.1f);
+        MadLevelManager.MadLevel.LoadLevelByName(level);
+        Scene.Fill("Gameplay");
+        Run(0.1f);
+    }
+
     protected static void Run(float seconds, int frames = 1)
     {
         for (int i = 0; i < frames; i++) Host.Frame(seconds);

@@ -4,26 +4,11 @@ using Xunit;
 
 public class GameplayTests : GameTest
 {
-    UIManager ui;
-    SoundManager sound;
-    GameObject car;
+    static UIManager ui { get { return UIManager.Instance; } }
+    static SoundManager sound { get { return SoundManager.Instance; } }
+    static GameObject car { get { return PlayerVehicleSpawner.Instance.PlayerVehicle; } }
 
-    /// <summary>A level of the group, with the chosen car spawned and everything started.</summary>
-    void Play(string level)
-    {
-        Scene.Player();
-        Run(0.1f);
-        MadLevel.LoadLevelByName(level);
-        ui = Scene.UI();
-        sound = Scene.Sound();
-        Scene.Ads();
-        Scene.Make("GuideArrow").AddComponent<GuideArrow>();
-        car = Scene.VehicleSpawner(true).PlayerVehicle;
-        Scene.Make("LevelSpawner").AddComponent<LevelSpawner>();
-        Run(0.1f);
-    }
-
-    void Crash(float speed = 10)
+    static void Crash(float speed = 10)
     {
         car.GetComponent<RCC_CarControllerV3>().speed = speed;
         car.SendMessage("OnCollisionEnter", new Collision { gameObject = Scene.Make("Wall", "Enemy") });
