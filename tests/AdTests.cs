@@ -50,7 +50,7 @@ public class AdTests : GameTest
         Assert.False(HZVideoAd.IsAvailable());
         AdManager.Instance.ShowInterstitialVideo();
 
-        Assert.Contains("test suite", Console(() => AdManager.Instance.TestSuite()));
+        Assert.Contains("test suite", Logged(() => AdManager.Instance.TestSuite()));
     }
 
     [Fact]

@@ -31,7 +31,7 @@ public abstract class GameTest
     }
 
     /// <summary>What an action writes to the console, errors included.</summary>
-    protected static string Console(Action act)
+    protected static string Logged(Action act)
     {
         TextWriter output = System.Console.Out, error = System.Console.Error;
         StringWriter text = new StringWriter();

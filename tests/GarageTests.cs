@@ -40,7 +40,7 @@ public class GarageTests : GameTest
         UIManager ui = Scene.UI();
         player.NextVehicle();
         player.Dollars = 999;
-        Assert.Contains("Not Enough money", Console(player.BuyCurrentVehicle));
+        Assert.Contains("Not Enough money", Logged(player.BuyCurrentVehicle));
         Assert.Equal(999, player.Dollars);
         Assert.False(player.isVehiclePurchased());
 
