@@ -33,15 +33,15 @@ public abstract class GameTest
     /// <summary>What an action writes to the console, errors included.</summary>
     protected static string Logged(Action act)
     {
-        TextWriter output = System.Console.Out, error = System.Console.Error;
+        TextWriter output = Console.Out, error = Console.Error;
         StringWriter text = new StringWriter();
-        System.Console.SetOut(text);
-        System.Console.SetError(text);
+        Console.SetOut(text);
+        Console.SetError(text);
         try { act(); }
         finally
         {
-            System.Console.SetOut(output);
-            System.Console.SetError(error);
+            Console.SetOut(output);
+            Console.SetError(error);
         }
         return text.ToString();
     }
