@@ -137,7 +137,7 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName)
         {
             loading.Clear();
-            foreach (GameObject root in World.roots.ToArray()) if (!root.keep) World.Destroy(root, true);
+            foreach (GameObject root in World.roots.ToArray()) if (!root.keep) World.Destroy(root);
             current = sceneName;
             if (Host.SceneLoaded != null) Host.SceneLoaded(sceneName);
         }

@@ -34,8 +34,8 @@ namespace UnityEngine
             return (T)map[original];
         }
 
-        public static void Destroy(Object obj) { World.Destroy(obj, true); }
-        public static void Destroy(Object obj, float t) { World.After(t, obj, () => World.Destroy(obj, true)); }
+        public static void Destroy(Object obj) { World.Destroy(obj); }
+        public static void Destroy(Object obj, float t) { World.After(t, obj, () => World.Destroy(obj)); }
         public static void DestroyObject(Object obj) { Destroy(obj); }
 
         public static void DontDestroyOnLoad(Object target)
