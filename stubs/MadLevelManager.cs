@@ -54,11 +54,13 @@ namespace MadLevelManager
         public static string arguments { get; private set; }
         static string[] scenes = new string[0];
         static int sceneIndex;
+        static string[][] levels;
 
+        /// <summary>The level list, read once.</summary>
         static string[][] Levels()
         {
-            return File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Levels.txt"))
-                .Select(line => line.Split(' ', StringSplitOptions.RemoveEmptyEntries)).Where(fields => fields.Length > 3).ToArray();
+            return levels ?? (levels = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Levels.txt"))
+                .Select(line => line.Split(' ', StringSplitOptions.RemoveEmptyEntries)).Where(fields => fields.Length > 3).ToArray());
         }
 
         /// <summary>For the host, in the part of the level-select screen: plays a level from its first scene.</summary>
