@@ -54,8 +54,9 @@ public class Loadscene : MonoBehaviour
                     if (MadLevelManager.MadLevel.CanContinue())
                     {
                         // In extension mode MadLevel continues to its own next level instead of
-                        // activating sceneAO.
+                        // activating sceneAO, once: sceneAO is never done, so the loop ends here.
                         MadLevelManager.MadLevel.Continue();
+                        yield break;
                     }
                 }
                 else
